@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace RemFilesBlend
+{
+    public partial class App : Application
+    {
+
+    }
+}
