@@ -118,9 +118,7 @@ namespace GestenScriptInterpreter
 
                 if (args.Length > 1)
                 {
-                    // The second arg is passed untrimmed, so a space after the comma remains part
-                    // of the working directory.
-                    _programmWorkingDir = args[1];
+                    _programmWorkingDir = args[1].Trim();
                 }
 
                 Interaktion.programmAusführen(args[0].Trim(), _programmWorkingDir, false);

@@ -99,7 +99,7 @@ namespace RemFilesBlend
         public static void AllUserSaveDirEntfernen()
         {
             DirectoryInfo dirInfo = new DirectoryInfo(Pfade.pathAllUserSaveFolder + Pfade.companyProgExtension);
-            if (Directory.Exists(Pfade.pathAllUserSettings + Pfade.companyProgExtension))
+            if (Directory.Exists(Pfade.pathAllUserSaveFolder + Pfade.companyProgExtension))
             {
                 foreach (FileInfo file in dirInfo.GetFiles())
                 {
