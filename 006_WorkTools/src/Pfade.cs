@@ -29,7 +29,7 @@ namespace WorkTools
         public static void pfadeInitialisieren()
         {
             pathAllUserSaveFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            pathMouseHookApp = AppDomain.CurrentDomain.BaseDirectory + "gmhook.exe";
+            pathMouseHookApp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gmhook.exe");
         }
     }
 }
