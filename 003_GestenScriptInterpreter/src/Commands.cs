@@ -41,13 +41,8 @@ namespace GestenScriptInterpreter
 
             if (args.Length > 0)
             {
-                //combining the args
-                foreach (var arg in args)
-                {
-                    // Args are joined without separators, so any commas the parser split on are
-                    // lost, e.g. "Hello, world" shows "Hello world".
-                    message += arg;
-                }
+                //combining the args with the commas the parser split on
+                message = string.Join(",", args);
             }
 
             //Simple, non confirmational MessageBox

@@ -123,8 +123,7 @@ namespace GestenScriptInterpreter
             //check if command has args
             if (cmdArgsStart > -1 && cmdArgsEnd > -1)
             {
-                // The name is not trimmed, so "Wait (5)" becomes "Wait " and no method is found.
-                unit.CommandName = cmdString.Substring(0, cmdArgsStart);
+                unit.CommandName = cmdString.Substring(0, cmdArgsStart).Trim();
                 string argsString = cmdString.Substring(cmdArgsStart + 1, (cmdArgsEnd - cmdArgsStart) - 1);
                 // Args are split on every comma with no quoting, and "()" yields one empty arg,
                 // not zero.
@@ -145,6 +144,8 @@ namespace GestenScriptInterpreter
             if (line.Contains("//"))
             {
                 int idxComment = line.IndexOf("//");
+                //a "//" right after ":" belongs to an address such as https://, not a comment
+                while (idxComment > 0 && line[idxComment - 1] == ':') idxComment = line.IndexOf("//", idxComment + 2);
                 if (idxComment > -1)
                 {
                     line = line.Substring(0, idxComment);
@@ -171,8 +172,7 @@ namespace GestenScriptInterpreter
             }
             catch (Exception ex)
             {
-                // Args is an array, so it appears in the log as its type name, not its contents.
-                Logging.AppendLog(ex, this.GetType(), "DoCommand " + cmdUnit.CommandName + " " + cmdUnit.Args);
+                Logging.AppendLog(ex, this.GetType(), "DoCommand " + cmdUnit.CommandName + " " + string.Join(",", cmdUnit.Args));
             }
         }
 

@@ -76,16 +76,16 @@ namespace Aktionsfeld.Tests
                 "RunProgram(" + Program("cwd.sh", "pwd") + ", " + work + ") // trailing comment\n" +
                 "Wait(300)\n" +
                 "NoSuchCommand(1)\n" +
-                "IncludeSequenz(" + include + ")\n" +
+                "IncludeSequenz (" + include + ")\n" +
                 "Wait(300)\n" +
                 "ExecPress(strg+alt+p)\n" +
                 "Wait(300)\n" +
                 "OpenDirFile(\"" + folder + "\")\n" +
                 "Wait(300)\n" +
-                "OpenInetAddr(www.example.org)\n", 5);
+                "OpenInetAddr(https://example.org/x?y=1) // a comment after an address\n", 5);
 
-            Assert.Equal(new[] { work, "included", "press", folder, "www.example.org" }, result);
-            Assert.Contains("DoCommand NoSuchCommand", File.ReadAllText(log).Substring((int)logLength));
+            Assert.Equal(new[] { work, "included", "press", folder, "https://example.org/x?y=1" }, result);
+            Assert.Contains("DoCommand NoSuchCommand 1", File.ReadAllText(log).Substring((int)logLength));
         }
 
         [Fact]
