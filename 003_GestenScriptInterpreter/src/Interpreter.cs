@@ -43,10 +43,13 @@ namespace GestenScriptInterpreter
         /// Starts the interpreter
         /// </summary>
         /// <param name="path">Path of the script file</param>
-        private void Start(string path)
+        /// <param name="running">Full paths of the scripts that are running and include this one</param>
+        private void Start(string path, List<string> running = null)
         {
-            if (File.Exists(path))
+            if (running == null) running = new List<string>();
+            if (File.Exists(path) && !running.Contains(Path.GetFullPath(path), StringComparer.OrdinalIgnoreCase))
             {
+                running.Add(Path.GetFullPath(path));
                 // With the File.Exists check above, OpenOrCreate only ever opens an existing file.
                 var fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
                 var sr = new StreamReader(fs);
@@ -86,10 +89,10 @@ namespace GestenScriptInterpreter
 
                         if (scriptLine.CommandName == "IncludeSequenz" && scriptLine.Args.Length > 0)
                         {
-                            // Included scripts run synchronously at this point, in place. No guard
-                            // exists against a script including itself, directly or in a loop, and
-                            // that would recurse without end.
-                            this.Start(scriptLine.Args[0]);
+                            // Included scripts run synchronously at this point, in place. A script
+                            // that is already running, because it includes itself directly or in a
+                            // loop, is not started again.
+                            this.Start(scriptLine.Args[0], running);
                         }
                         else
                         {
@@ -98,6 +101,7 @@ namespace GestenScriptInterpreter
                         }
                     }
                 }
+                running.RemoveAt(running.Count - 1);
             }
         }
 

@@ -67,7 +67,7 @@ namespace Aktionsfeld.Tests
             string work = Directory.CreateDirectory(Path.Combine(dir, "work")).FullName;
             string folder = Directory.CreateDirectory(Path.Combine(dir, "a folder")).FullName;
             string include = Path.Combine(dir, "include.txt");
-            File.WriteAllText(include, "RunProgram(" + Program("included.sh", "echo included") + ")\n");
+            File.WriteAllText(include, "IncludeSequenz(" + include + ")\nRunProgram(" + Program("included.sh", "echo included") + ")\n");
             string log = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Pfade.companyProgExtension + "/log.txt";
             long logLength = File.Exists(log) ? new FileInfo(log).Length : 0;
 
