@@ -38,9 +38,13 @@ namespace MouseHookBase
 
 
             #region hookServer
+            // Background threads, so pipes still waiting for a helper that never came do not keep
+            // the application from exiting.
             Thread inThread = new Thread(InThread);
+            inThread.IsBackground = true;
             inThread.Start();
             Thread oThread = new Thread(OutThread);
+            oThread.IsBackground = true;
             oThread.Start();
             #endregion
 
@@ -117,9 +121,10 @@ namespace MouseHookBase
                 foreach (ManagementObject item in queryCollection)
                 {
 
-                    // GetProcessById throws if the process has already exited, and the catch below
-                    // then ends the whole loop, so later matches are not stopped.
-                    var process = Process.GetProcessById(Convert.ToInt32(item["ProcessId"]));
+                    // GetProcessById throws if the process has already exited; that match is
+                    // skipped, so later matches are still stopped.
+                    Process process;
+                    try { process = Process.GetProcessById(Convert.ToInt32(item["ProcessId"])); } catch (ArgumentException) { continue; }
 
                     if (currentUserOnly)
                     {
@@ -235,8 +240,15 @@ namespace MouseHookBase
         private void Exit()
         {
             // Tells the helper to quit; the short sleep gives it time to read the message before
-            // the window is closed and the process killed.
-            if (writer != null) writer.WriteString(CLOSE_FLAG);
+            // the window is closed and the process killed. A helper that has already quit has
+            // broken the pipe, and the failed write is passed over.
+            try
+            {
+                if (writer != null) writer.WriteString(CLOSE_FLAG);
+            }
+            catch
+            {
+            }
 
 
             System.Threading.Thread.Sleep(100);
@@ -252,14 +264,18 @@ namespace MouseHookBase
                 {
                 }
 
+                // Kill throws when the helper has already quit; the process is closed either way.
                 try
                 {
                     hookProc.Kill();
-                    hookProc.Close();
-                    hookProc.Dispose();
                 }
                 catch
                 {
+                }
+                finally
+                {
+                    hookProc.Close();
+                    hookProc.Dispose();
                 }
             }
             if (inServer != null)
