@@ -76,8 +76,10 @@ namespace RemFilesBlend
         {
             try
             {
-                Microsoft.Win32.RegistryKey softwareDir = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-                softwareDir.DeleteValue("Gesten");
+                using (Microsoft.Win32.RegistryKey softwareDir = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true))
+                {
+                    softwareDir.DeleteValue("Gesten");
+                }
             }
             catch (Exception)
             {
