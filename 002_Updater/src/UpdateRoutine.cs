@@ -48,7 +48,7 @@ namespace Updater
             newVersion = argumente[5];
             // The feedback URL at index 6 is optional; without it updatedUrl stays null and no
             // feedback is sent.
-            try { updatedUrl = argumente[6]; } catch(Exception e) { MessageBox.Show(e.ToString()); }
+            if (argumente.Length > 6) updatedUrl = argumente[6];
             updWin = updUI;
             updWin.SetVersion(newVersion);
 
@@ -86,6 +86,9 @@ namespace Updater
             {
                 Console.WriteLine(e.Message);
                 MessageBox.Show(e.Message);
+                // The installer never ran, so no Exited event comes; the same follow-up restarts
+                // the application and ends the updater.
+                updatePatchProcExited(p, EventArgs.Empty);
             }
             if(updWin != null)
                 updWin.SetStatusText(installNewVersion);
