@@ -4,7 +4,6 @@ using System.IO.Pipes;
 using System.Management;
 using System.Security.Principal;
 using System.Threading;
-using UnDotfuscased;
 using WorkTools;
 
 namespace MouseHookBase

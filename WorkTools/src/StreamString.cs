@@ -1,7 +1,7 @@
 using System.IO;
 using System.Text;
 
-namespace UnDotfuscased
+namespace WorkTools
 {
     /// <summary>
     /// Liest und schreibt Strings über einen Stream: zwei Bytes Länge (höheres zuerst), dann die Bytes.

@@ -4,7 +4,7 @@
 // end of the stream.
 using System;
 using System.IO.Pipes;
-using UnDotfuscased;
+using WorkTools;
 
 namespace gmhook
 {
