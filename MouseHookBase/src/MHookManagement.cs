@@ -317,13 +317,13 @@ namespace MouseHookBase
                 Console.WriteLine("Client connected Hook on thread[{0}].", threadId);
 
                 StreamString reader = new StreamString(inServer);
-                string mSGX;
-                while ((mSGX = reader.ReadString()) != null)
+                string message;
+                while ((message = reader.ReadString()) != null)
                 {
-                    if (mSGX == CLOSE_FLAG) break;
+                    if (message == CLOSE_FLAG) break;
                     // "oa" triggers only while Listen is true; other messages are ignored, and
                     // "EXIT" or the end of the stream stops the loop.
-                    if (mSGX == "oa" && listen)
+                    if (message == "oa" && listen)
                     {
                         // Raised on the pipe thread, so handlers that touch the UI have to marshal
                         // the call themselves.
