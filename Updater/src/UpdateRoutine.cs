@@ -60,7 +60,7 @@ namespace Updater
         }
 
         Process p;
-        Thread t;
+        Thread feedbackThread;
         private void doUpdateWork()
         {
 
@@ -150,11 +150,11 @@ namespace Updater
             {
                 File.Delete(updatePath);
             }
-            // The feedback upload runs on t; waiting for it keeps Environment.Exit from ending the
-            // process mid-request.
-            if(t != null)
+            // The feedback upload runs on feedbackThread; waiting for it keeps Environment.Exit from
+            // ending the process mid-request.
+            if(feedbackThread != null)
             {
-                while(t.IsAlive)
+                while(feedbackThread.IsAlive)
                 {
                     Thread.Sleep(100);
                 }
@@ -169,8 +169,8 @@ namespace Updater
         {
             Boolean ret = true;
 
-            t = new Thread(() => SendFeedbackAsync(updatedUrl, newVersion));
-            t.Start();
+            feedbackThread = new Thread(() => SendFeedbackAsync(updatedUrl, newVersion));
+            feedbackThread.Start();
 
             return ret;
         }
