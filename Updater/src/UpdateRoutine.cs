@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using System.Threading;
 using System.Xml;
 using System.Diagnostics;
@@ -163,16 +162,14 @@ namespace Updater
         }
 
         // *
-        // * Phase 9 - Feedback von User (mit neuer Versionsnummer) senden
+        // * Feedback von User (mit neuer Versionsnummer) senden
         // **********************************
         private Boolean SendFeedback()
         {
-            Boolean ret = true;
-
             feedbackThread = new Thread(() => SendFeedbackAsync(updatedUrl, newVersion));
             feedbackThread.Start();
 
-            return ret;
+            return true;
         }
 
         private void SendFeedbackAsync(String urlAddress, String version)
@@ -188,8 +185,7 @@ namespace Updater
 
                 try
                 {
-                    var response = wb.UploadValues(urlAddress, data);
-                    string responseInString = Encoding.UTF8.GetString(response);
+                    wb.UploadValues(urlAddress, data);
                 }
                 catch (Exception e) { MessageBox.Show(e.ToString()); }
             }
