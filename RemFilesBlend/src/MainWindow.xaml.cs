@@ -46,8 +46,8 @@ namespace RemFilesBlend
 
             // Every sibling of the current profile folder is treated as a candidate user account;
             // folders without a product settings folder are skipped below.
-            DirectoryInfo dir2 = Directory.GetParent(pathUserProfileFolder);
-            DirectoryInfo[] dirs = dir2.GetDirectories();
+            DirectoryInfo profilesDir = Directory.GetParent(pathUserProfileFolder);
+            DirectoryInfo[] dirs = profilesDir.GetDirectories();
             short j = 0;
             for (int i = 0; i < dirs.Length; i++)
             {
